@@ -1,0 +1,10 @@
+using Obsalin.Helper;
+using Obsalin.Module;
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public partial class FrmCyvoRoSetting : Sunny.UI.UIEditForm 
+    {
+    }
+}
