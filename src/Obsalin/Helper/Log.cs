@@ -1,0 +1,7 @@
+namespace Obsalin.Helper
+{
+    public class Log
+    {
+        public string Message { get; set; }
+    }
+}
