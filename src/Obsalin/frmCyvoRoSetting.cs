@@ -6,5 +6,10 @@ namespace Obsalin
 {
     public partial class FrmCyvoRoSetting : Sunny.UI.UIEditForm 
     {
+        public FrmCyvoRoSetting(AppSettings settings)
+        {
+            InitializeComponent();
+            grid.SelectedObject = settings;
+        }
     }
 }
